@@ -183,7 +183,7 @@ public class GControler : MonoBehaviour
 					}
 					foreach (MeshCollider colldr in colliders2)
 					{
-						colldr.material = mediumMaterials[3];
+						colldr.material = mediumMaterials[2];
 					}
 					MeshCollider[] TcolliderZero = truckChanger[i].GetComponent<TruckManager>().inTrailer[0].GetComponentsInChildren<MeshCollider>();
 					MeshCollider[] TcolliderOne = truckChanger[i].GetComponent<TruckManager>().inTrailer[1].GetComponentsInChildren<MeshCollider>();
@@ -199,7 +199,7 @@ public class GControler : MonoBehaviour
 					}
 					foreach (MeshCollider colldr in TcolliderTwo)
 					{
-						colldr.material = mediumMaterials[3];
+						colldr.material = mediumMaterials[2];
 					}
 					truckChanger[i].GetComponent<TruckManager>().truckContainer.fuelCurrent = truckChanger[i].GetComponent<TruckManager>().truckContainer.fuelMax;
 				}
@@ -221,7 +221,7 @@ public class GControler : MonoBehaviour
 					}
 					foreach (MeshCollider colldr in colliders2)
 					{
-						colldr.material = hardMaterials[3];
+						colldr.material = hardMaterials[2];
 					}
 					MeshCollider[] TcolliderZero = truckChanger[i].GetComponent<TruckManager>().inTrailer[0].GetComponentsInChildren<MeshCollider>();
 					MeshCollider[] TcolliderOne = truckChanger[i].GetComponent<TruckManager>().inTrailer[1].GetComponentsInChildren<MeshCollider>();
@@ -237,7 +237,7 @@ public class GControler : MonoBehaviour
 					}
 					foreach (MeshCollider colldr in TcolliderTwo)
 					{
-						colldr.material = hardMaterials[3];
+						colldr.material = hardMaterials[2];
 					}
 					truckChanger[i].GetComponent<TruckManager>().truckContainer.fuelCurrent = truckChanger[i].GetComponent<TruckManager>().truckContainer.fuelMax;
 				}
