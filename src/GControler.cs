@@ -299,6 +299,9 @@ public class GControler : MonoBehaviour
 		}
 		else
 		{
+			// The scene starts on truck 0; hidden first, it lends ChangeTruck no pose and the saved
+			// truck keeps the saved one.
+			truckChanger[0].SetActive(false);
 			ChangeTruck(false);
 		}
 		// Fuel and health are restored only when both keys exist. SavePlayerPrefs writes them
@@ -428,6 +431,7 @@ public class GControler : MonoBehaviour
 		if (trShop.buyChangeBtn.GetComponentInParent<Button>() != null)
 			trShop.buyChangeBtn.GetComponentInParent<Button>().interactable = false;
 		trCam.playerCar = truckChanger[idTruck].transform;
+		spawnCar.car = truckChanger[idTruck];
 		if (needSave)
 			SavePlayerPrefs();
 	}
