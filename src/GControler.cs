@@ -572,6 +572,7 @@ public class GControler : MonoBehaviour
                 trShop.Price.text = "Price: 0";
 				trShop.buyChangeBtn.text = "SELECTED";
 				trShop.buyChangeBtn.GetComponentInParent<Button>().interactable = false;
+				trailerIs = 1;
 				foreach (GameObject truck in truckChanger)
 				{
 					truck.GetComponent<TruckManager>().trailer.SetActive(true);

@@ -345,6 +345,7 @@ public class TruckManager : MonoBehaviour {
 	}
 		public void missionGiver(int mission, int city){
 		misManager[mission].misTaked = true;
+		truckContainer.misId = mission;
 		misManager [mission].locationId = city;
 		trailers [mission].SetActive (true);
 		if (trailers[mission].GetComponent<Rigidbody>() != null) {
