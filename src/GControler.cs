@@ -243,9 +243,10 @@ public class GControler : MonoBehaviour
 				}
 				break;
 		}
-		// This runs while idTruck still holds its inspector value. The saved idTruck is read a few
-		// lines below, so SetVariables, startCity and finishCity all land on the truck chosen in
-		// the inspector.
+		// The saved truck is read first, so SetVariables, startCity and finishCity land on it. The
+		// current field value serves as the fallback, so without a saved key the inspector
+		// choice is kept.
+		idTruck = PlayerPrefs.GetInt("idTruck", idTruck);
 		truckChanger[idTruck].GetComponent<TruckManager>().SetVariables();
 		tutorNeed = PlayerPrefs.GetInt("tutorNeed");
 		money = PlayerPrefs.GetInt("money");
@@ -256,9 +257,6 @@ public class GControler : MonoBehaviour
 		stats.lvlFuel = PlayerPrefs.GetInt("lvlFuel");
 		stats.lvlSpeed = PlayerPrefs.GetInt("lvlSpeed");
 		stats.lvlAcceleration = PlayerPrefs.GetInt("lvlAcceleration");
-		// The current field value serves as the fallback, so without a saved key the inspector
-		// choice is kept.
-		idTruck = PlayerPrefs.GetInt("idTruck", idTruck);
 		boughtTruck = PlayerPrefs.GetInt("boughtTruck");
 
 		// The 1.5 added to y lifts the truck clear of the ground it was saved on. The fallbacks
