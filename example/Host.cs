@@ -15,7 +15,7 @@ public class Host
 	readonly GameObject obstacle = Engine.Prefab(new GameObject("obstacle"));
 	Dictionary<GameObject, string> shown = new Dictionary<GameObject, string>();
 	float shownScale = 1;
-	int shownLevel = -1;
+	int shownLoads;
 
 	public static void Main()
 	{
@@ -124,11 +124,11 @@ public class Host
 	string Screen()
 	{
 		StringBuilder text = new StringBuilder();
-		if (Engine.loadedLevel != shownLevel)
+		if (Engine.loads != shownLoads)
 		{
 			text.AppendLine("scene " + Engine.loadedLevel);
 			shown.Clear();
-			shownLevel = Engine.loadedLevel;
+			shownLoads = Engine.loads;
 		}
 		if ((Time.timeScale == 0) != (shownScale == 0))
 			text.AppendLine(Time.timeScale == 0 ? "paused" : "running");

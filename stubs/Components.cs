@@ -80,7 +80,14 @@ namespace UnityEngine.UI
 	{
 		public Sprite sprite;
 		public Color color = Color.white;
-		public float fillAmount = 1;
+		float fill = 1;
+
+		/// <summary>Kept in 0..1, as Unity does.</summary>
+		public float fillAmount
+		{
+			get { return fill; }
+			set { fill = System.Math.Clamp(value, 0, 1); }
+		}
 	}
 
 	public class Button : Behaviour
