@@ -43,8 +43,8 @@ public abstract class Play : IDisposable
 		return screen;
 	}
 
-	/// <summary>How many ads the commands showed.</summary>
-	protected int Ads(params string[] lines)
+	/// <summary>What the commands logged to standard error.</summary>
+	protected string Logged(params string[] lines)
 	{
 		TextWriter old = Console.Error;
 		StringWriter log = new StringWriter();
@@ -57,7 +57,13 @@ public abstract class Play : IDisposable
 		{
 			Console.SetError(old);
 		}
-		return Regex.Matches(log.ToString(), "an ad would show").Count;
+		return log.ToString();
+	}
+
+	/// <summary>How many ads the commands showed.</summary>
+	protected int Ads(params string[] lines)
+	{
+		return Regex.Matches(Logged(lines), "an ad would show").Count;
 	}
 
 	protected static GControler Gc => GameObject.Find("GameControler").GetComponent<GControler>();
