@@ -59,7 +59,10 @@ public class Host
 	/// <summary>The player's truck: GControler.truckChanger[idTruck].</summary>
 	public static GameObject Truck()
 	{
-		GControler gc = GameObject.Find("GameControler").GetComponent<GControler>();
+		GameObject controler = GameObject.Find("GameControler");
+		if (controler == null)
+			throw new InvalidOperationException("there is no truck in this scene");
+		GControler gc = controler.GetComponent<GControler>();
 		return gc.truckChanger[gc.idTruck];
 	}
 
