@@ -360,6 +360,7 @@ public class TruckManager : MonoBehaviour {
 		truckContainer.missionTaked = true;
 		// Restarts distance tracking from the pickup spot.
 		startPosition = gameObject.transform.position;
+		coveredDistance = 0;
 		Debug.Log (mission);
 	}
 	public void SetVariables(){

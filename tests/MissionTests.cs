@@ -26,6 +26,20 @@ public class MissionTests : Play
 	}
 
 	[Fact]
+	public void TheNextDeliveryPaysOnlyTheDistanceDrivenWithIt()
+	{
+		Game();
+		Run("PauseUnpause 1", "MissionSet 0");
+		Run("enter city" + Truck.finishCity);
+		int before = Gc.money;
+		Host.Truck().transform.position = new Vector3(783.6f, 33.5f, 1253);
+		Run("MissionSet 1");
+		int city = Truck.finishCity;
+		Run("enter city" + city);
+		Assert.Equal(900 + DistancePay(city), Gc.money - before);
+	}
+
+	[Fact]
 	public void FailingCostsHalfTheTakenSalaryAndDismissingCosts2000()
 	{
 		Saved("int tutorNeed 1", "int money 5000");
