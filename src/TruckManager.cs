@@ -56,15 +56,13 @@ public class TruckManager : MonoBehaviour {
 		truckContainer.maxHealth = truckContainer.startHealth + 20 * GameManager.stats.lvlHealth;
 		switch (GameManager.difficulty) {
 		case 1:
-			// Time.deltaTime is a fraction of a second here, so 20 times it usually truncates to 0
-			// and the bonus rarely changes fuelMax.
-			truckContainer.fuelMax = truckContainer.startFuel + (int)(20*Time.deltaTime);
+			truckContainer.fuelMax = truckContainer.startFuel + 20;
 			break;
 		case 2:
 			truckContainer.fuelMax = truckContainer.startFuel;
 			break;
 		case 3:
-			truckContainer.fuelMax = truckContainer.startFuel - (int)(10*Time.deltaTime);
+			truckContainer.fuelMax = truckContainer.startFuel - 10;
 			break;
 		}
 		// Adds to the current steer angle rather than a base value, so every enable stacks another

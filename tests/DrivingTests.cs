@@ -57,7 +57,8 @@ public class DrivingTests : Play
 		Assert.NotEmpty(cars);
 		Assert.Contains("running", Run("key Alpha0"));
 		Assert.Equal(100, Truck.truckContainer.currentHealth);
-		Assert.Equal(30, Truck.truckContainer.fuelCurrent, 1);
+		// Easy adds 20 to the tank.
+		Assert.Equal(50, Truck.truckContainer.fuelCurrent, 1);
 		Assert.False(Truck.deathWindow.activeSelf);
 		Assert.All(cars, car => Assert.False(car));
 
@@ -76,7 +77,7 @@ public class DrivingTests : Play
 	public void FuelStationAndRepairShopSellOnePurchaseAtATime()
 	{
 		Saved("int tutorNeed 1", "int money 3000", "float FUEL 18", "float HEALTH 80");
-		Game();
+		Game("Medium");
 		Run("PauseUnpause 1");
 		Assert.Contains("+btnRefuels", Run("enter fuel"));
 		Assert.Contains("-btnRefuels", Run("leave fuel"));
