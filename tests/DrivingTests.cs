@@ -84,7 +84,13 @@ public class DrivingTests : Play
 
 		Run("enter fuel", "reSpawn true", "reSpawn false");
 		Assert.Equal(2000, Gc.money);
-		Run("wait 1");
+		// The bar pulses smoothly: no frame jumps between the two colours.
+		for (int frame = 0; frame < 30; frame++)
+		{
+			float green = Truck.imageConteiner.fuelBar.color.g;
+			Run("");
+			Assert.InRange(Truck.imageConteiner.fuelBar.color.g - green, -0.1f, 0.1f);
+		}
 		Assert.Equal(24, Truck.truckContainer.fuelCurrent, 0);
 		Assert.NotEqual(Color.white, Truck.imageConteiner.fuelBar.color);
 		Assert.Contains("-btnRefuels", Run("wait 1.2"));
