@@ -127,6 +127,7 @@ public static class Scenes
 				fuelCurrent = 30 + 5 * t,
 				startSpeed = 80 + 10 * t,
 				startAcceleration = 5 + t,
+				controllabilyty = 30,
 				xpMax = 100,
 				plp = new[] { gc.hp, gc.fu, gc.sp, gc.ac }
 			};

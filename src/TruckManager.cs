@@ -65,9 +65,8 @@ public class TruckManager : MonoBehaviour {
 			truckContainer.fuelMax = truckContainer.startFuel - 10;
 			break;
 		}
-		// Adds to the current steer angle rather than a base value, so every enable stacks another
-		// 5 per level.
-		GetComponent<RCCCarControllerV2> ().steerAngle = GetComponent<RCCCarControllerV2> ().steerAngle + 5 * GameManager.stats.lvlFuel;
+		// Each controllability level adds 5 to the truck's base steer angle.
+		GetComponent<RCCCarControllerV2> ().steerAngle = truckContainer.controllabilyty + 5 * GameManager.stats.lvlFuel;
 		GetComponent<RCCCarControllerV2> ().maxspeed = truckContainer.startSpeed + 5 * GameManager.stats.lvlSpeed;
 		// Torque is startAcceleration times 100 plus 250 per level, so base 5 at level 2 gives
 		// 1000.
@@ -367,7 +366,7 @@ public class TruckManager : MonoBehaviour {
 		truckContainer.currentHealth = truckContainer.maxHealth ;
 		truckContainer.fuelMax = truckContainer.startFuel;
 		truckContainer.fuelCurrent = truckContainer.fuelMax;
-		GetComponent<RCCCarControllerV2> ().steerAngle = GetComponent<RCCCarControllerV2> ().steerAngle + 5 * GameManager.stats.lvlFuel;
+		GetComponent<RCCCarControllerV2> ().steerAngle = truckContainer.controllabilyty + 5 * GameManager.stats.lvlFuel;
 		GetComponent<RCCCarControllerV2> ().maxspeed =  truckContainer.startSpeed + 5 * GameManager.stats.lvlSpeed;
 		GetComponent<RCCCarControllerV2> ().engineTorque = truckContainer.startAcceleration * 100  + 250 * GameManager.stats.lvlAcceleration;
 

@@ -42,7 +42,7 @@ public class StartTests : Play
 	[Fact]
 	public void SavedGameComesBackWithoutTheTutorial()
 	{
-		Saved("int tutorNeed 1", "int money 7000", "int lvlHealth 2", "int idTruck 1", "int boughtTruck 1",
+		Saved("int tutorNeed 1", "int money 7000", "int lvlHealth 2", "int lvlFuel 2", "int idTruck 1", "int boughtTruck 1",
 			"float pos.x 10", "float pos.y 20", "float pos.z 30", "float rot.y 90", "int isTrailer 1",
 			"float FUEL 12.5", "float HEALTH 55", "int MissionTaked 1", "int MissID 2", "int fCity 2", "int Cargototake 2");
 		string screen = Game("Medium");
@@ -51,6 +51,7 @@ public class StartTests : Play
 		Assert.False(Gc.tutor.activeSelf);
 		Assert.Equal(7000, Gc.money);
 		Assert.Equal(2, Gc.hp.lvlSusla);
+		Assert.Equal(40, Host.Truck().GetComponent<RCCCarControllerV2>().steerAngle);
 		Assert.Same(Gc.truckChanger[1], Host.Truck());
 		Assert.False(Gc.truckChanger[0].activeSelf);
 		Assert.Equal(new Vector3(10, 21.5f, 30), Host.Truck().transform.position);
