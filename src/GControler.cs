@@ -698,8 +698,7 @@ public class GControler : MonoBehaviour
 
 		truckChanger[idTruck].GetComponent<TruckManager>().deathWindow.SetActive(false);
 		truckChanger[idTruck].transform.position = new Vector3(truckChanger[idTruck].transform.position.x, truckChanger[idTruck].transform.position.y + 2f, truckChanger[idTruck].transform.position.z); ;
-		// rotation.y here is a quaternion component, not an angle in degrees.
-		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0f, (truckChanger[idTruck].transform.rotation.y + 180f), 0f));
+		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0f, (truckChanger[idTruck].transform.eulerAngles.y + 180f), 0f));
 		GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
 		foreach (GameObject car in cars)
 		{

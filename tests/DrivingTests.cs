@@ -36,8 +36,10 @@ public class DrivingTests : Play
 		Assert.Contains("+deathWindow", Run("speed 50", "wait 1"));
 		Assert.Equal(0, Time.timeScale);
 
+		Host.Truck().transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
 		Run("Replay");
 		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(270, Host.Truck().transform.eulerAngles.y, 1);
 		Assert.Equal(1, Ads("hit 900", "wait 1", "hit 900"));
 		Assert.True(Truck.deathWindow.activeSelf);
 	}
