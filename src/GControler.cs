@@ -608,7 +608,8 @@ public class GControler : MonoBehaviour
 				if(truckChanger[detachMission].GetComponent<TruckManager>().truckContainer.missionTaked)
 				{
 					//завершить эту принудительно по ид типа выбранной б
-					dismis();
+					foreach (GameObject truck in truckChanger)
+						truck.GetComponent<TruckManager>().dissmis();
 
 					//взять с типо найденной ид
 

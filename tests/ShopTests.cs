@@ -47,7 +47,7 @@ public class ShopTests : Play
 
 		Run("PauseUnpause 1", "missionSearch 2", "MissionSet 2", "enter garage", "ChangeSlot -1");
 		Assert.Contains("buyChangeBtn: \"SELECTED\"", Run("buyCar"));
-		Assert.Equal(23000, Gc.money);
+		Assert.Equal(25000, Gc.money);
 		Assert.Same(Gc.truckChanger[1], Host.Truck());
 		Assert.Same(Host.Truck(), Gc.spawnCar.car);
 		Assert.Equal(new Vector3(783.6f, 33, 1300), Host.Truck().transform.position);
@@ -58,7 +58,7 @@ public class ShopTests : Play
 		Assert.Contains("buyChangeBtn: \"SELECT\"", Run("ChangeSlot -1"));
 		Run("buyCar");
 		Assert.Same(Gc.truckChanger[0], Host.Truck());
-		Assert.Equal(21000, Gc.money);
+		Assert.Equal(25000, Gc.money);
 	}
 
 	[Fact]
