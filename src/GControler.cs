@@ -575,9 +575,9 @@ public class GControler : MonoBehaviour
 				{
 					truck.GetComponent<TruckManager>().trailer.SetActive(true);
 					PlayerPrefs.SetInt("isTrailer", 1);
-						GBNHZshow.instance.ShowNow();
 
 				}
+				GBNHZshow.instance.ShowNow();
 				Debug.Log(money);
 			}
 			else if ((boughtTruck + 1) >= trShop.i)

@@ -67,7 +67,7 @@ public class ShopTests : Play
 		Saved("int tutorNeed 1", "int money 3000");
 		Game();
 		Assert.Contains("Price: \"Price: 3000\"", Run("ChangeSlot -1"));
-		Assert.Equal(5, Ads("buyCar"));
+		Assert.Equal(1, Ads("buyCar"));
 		Assert.Equal(0, Gc.money);
 		Assert.All(Gc.truckChanger, truck => Assert.True(truck.GetComponent<TruckManager>().trailer.activeSelf));
 
