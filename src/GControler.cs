@@ -729,8 +729,8 @@ public class GControler : MonoBehaviour
 			GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
 			foreach (GameObject car in cars)
 			{
-				// Unlike Replay, every destroyed car lowers only the count of spawnCar.
-				spawnCar.currentCountBot--;
+				// As in Replay, each car lowers the count of its own spawner.
+				car.GetComponent<Car>().spawner.currentCountBot--;
 				Destroy(car);
 			}
 			money -= 500;
