@@ -206,9 +206,9 @@ public static class Scenes
 		return bar;
 	}
 
-	static fuckOff Upgrades(string name, Transform parent, Sprite grade)
+	static UpgradeLevelBar Upgrades(string name, Transform parent, Sprite grade)
 	{
-		fuckOff bar = Ui<fuckOff>(name, parent, true);
+		UpgradeLevelBar bar = Ui<UpgradeLevelBar>(name, parent, true);
 		bar.grade = grade;
 		for (int i = 0; i < bar.upgradeI.Length; i++)
 			bar.upgradeI[i] = Ui<Image>(name + i, bar.transform, true);

@@ -38,11 +38,11 @@ public class GControler : MonoBehaviour
 		public int lvlAcceleration;
 	}
 	public lvlsStats stats;
-	public fuckOff hp;
-	public fuckOff fu;
-	public fuckOff sp;
-	public fuckOff ac;
-	public fuckOff co;
+	public UpgradeLevelBar hp;
+	public UpgradeLevelBar fu;
+	public UpgradeLevelBar sp;
+	public UpgradeLevelBar ac;
+	public UpgradeLevelBar co;
 	public GameObject plane;
 	public PhysicMaterial[] mediumMaterials = new PhysicMaterial[3];
 	public PhysicMaterial[] hardMaterials = new PhysicMaterial[3];

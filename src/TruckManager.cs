@@ -562,7 +562,7 @@ public class TruckManager : MonoBehaviour {
 		public int idTruck;
 		public int movedCargo;
 		public bool missionTaked;
-		public fuckOff[] plp;
+		public UpgradeLevelBar[] plp;
 	}
 
 	[System.Serializable]

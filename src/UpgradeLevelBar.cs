@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class fuckOff : MonoBehaviour {
+public class UpgradeLevelBar : MonoBehaviour {
 	public int lvlSusla;
 	public Sprite grade;
 	public Image[] upgradeI = new Image[10];
