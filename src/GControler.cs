@@ -131,35 +131,35 @@ public class GControler : MonoBehaviour
 				for (int i = 0; i < 3; i++)
 				{
 
-					Rigidbody[] colliders = truckChanger[i].transform.FindChild("Cargo1").GetComponentsInChildren<Rigidbody>();
-					Rigidbody[] colliders1 = truckChanger[i].transform.FindChild("Cargo2").GetComponentsInChildren<Rigidbody>();
-					Rigidbody[] colliders2 = truckChanger[i].transform.FindChild("Cargo3").GetComponentsInChildren<Rigidbody>();
-					foreach (Rigidbody colldr in colliders)
+					Rigidbody[] bodies = truckChanger[i].transform.FindChild("Cargo1").GetComponentsInChildren<Rigidbody>();
+					Rigidbody[] bodies1 = truckChanger[i].transform.FindChild("Cargo2").GetComponentsInChildren<Rigidbody>();
+					Rigidbody[] bodies2 = truckChanger[i].transform.FindChild("Cargo3").GetComponentsInChildren<Rigidbody>();
+					foreach (Rigidbody body in bodies)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
-					foreach (Rigidbody colldr in colliders1)
+					foreach (Rigidbody body in bodies1)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
-					foreach (Rigidbody colldr in colliders2)
+					foreach (Rigidbody body in bodies2)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
-					Rigidbody[] TcolliderZero = truckChanger[i].GetComponent<TruckManager>().inTrailer[0].GetComponentsInChildren<Rigidbody>();
-					Rigidbody[] TcolliderOne = truckChanger[i].GetComponent<TruckManager>().inTrailer[1].GetComponentsInChildren<Rigidbody>();
-					Rigidbody[] TcolliderTwo = truckChanger[i].GetComponent<TruckManager>().inTrailer[2].GetComponentsInChildren<Rigidbody>();
-					foreach (Rigidbody colldr in TcolliderZero)
+					Rigidbody[] TbodiesZero = truckChanger[i].GetComponent<TruckManager>().inTrailer[0].GetComponentsInChildren<Rigidbody>();
+					Rigidbody[] TbodiesOne = truckChanger[i].GetComponent<TruckManager>().inTrailer[1].GetComponentsInChildren<Rigidbody>();
+					Rigidbody[] TbodiesTwo = truckChanger[i].GetComponent<TruckManager>().inTrailer[2].GetComponentsInChildren<Rigidbody>();
+					foreach (Rigidbody body in TbodiesZero)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
-					foreach (Rigidbody colldr in TcolliderOne)
+					foreach (Rigidbody body in TbodiesOne)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
-					foreach (Rigidbody colldr in TcolliderTwo)
+					foreach (Rigidbody body in TbodiesTwo)
 					{
-						Destroy(colldr);
+						Destroy(body);
 					}
 					// Every processed truck starts on a full tank; saved FUEL, if present,
 					// overrides this further down.
