@@ -450,12 +450,12 @@ public class GControler : MonoBehaviour
 	/// The argument becomes Time.timeScale directly: 0 pauses and 1 resumes. Values 0 and 3 also
 	/// hide the on-screen steering wheel texture.
 	/// </summary>
-	public void PauseUnpause(int timSS)
+	public void PauseUnpause(int timeScale)
 	{
 		Debug.Log("Pause called");
 		Debug.Log(pausesCounter);
-		Time.timeScale = timSS;
-		if (timSS == 0 || timSS == 3)
+		Time.timeScale = timeScale;
+		if (timeScale == 0 || timeScale == 3)
 		{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelTexture = null;
 		}
@@ -503,35 +503,35 @@ public class GControler : MonoBehaviour
 	} // В главное меню
 
 
-	public void TextShow(string tt, Color cl)
+	public void TextShow(string text, Color color)
 	{
 		failText.gameObject.SetActive(true);
-		failText.text = tt;
-		failText.GetComponent<Text>().color = cl;
+		failText.text = text;
+		failText.GetComponent<Text>().color = color;
 	}
-	public void TextShow1(string tt, Color cl)
+	public void WinTextShow(string text, Color color)
 	{
 		winText.gameObject.SetActive(true);
-		winText.text = tt;
-		winText.GetComponent<Text>().color = cl;
+		winText.text = text;
+		winText.GetComponent<Text>().color = color;
 	}
 	/// <summary>
 	/// 1 means accelerometer steering, 2 means on-screen wheel, 3 turns both off. Any other value
 	/// changes nothing.
 	/// </summary>
-	public void ChangeControl(int cco)
+	public void ChangeControl(int control)
 	{
-		if (cco == 1)
+		if (control == 1)
 		{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = true;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
 		}
-		if (cco == 2)
+		if (control == 2)
 		{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = true;
 		}
-		if (cco == 3)
+		if (control == 3)
 		{
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().useAccelerometerForSteer = false;
 			truckChanger[idTruck].GetComponent<RCCCarControllerV2>().steeringWheelControl = false;
@@ -545,9 +545,9 @@ public class GControler : MonoBehaviour
 	{
 		truckChanger[idTruck].GetComponent<TruckManager>().Upgrade(idstat);
 	}
-	public void reSpawn(bool isduel)
+	public void reSpawn(bool fuel)
 	{
-		truckChanger[idTruck].GetComponent<TruckManager>().ReSpawn(isduel);
+		truckChanger[idTruck].GetComponent<TruckManager>().ReSpawn(fuel);
 	}
 	public void lightChanger()
 	{

@@ -338,7 +338,7 @@ public class TruckManager : MonoBehaviour {
 		foreach (Transform t in misCube) {
 			t.gameObject.SetActive(false);
 		}
-		GameManager.TextShow1 (p, Color.green);
+		GameManager.WinTextShow (p, Color.green);
 	}
 		public void missionGiver(int mission, int city){
 		misManager[mission].misTaked = true;
