@@ -507,13 +507,13 @@ public class GControler : MonoBehaviour
 	{
 		failText.gameObject.SetActive(true);
 		failText.text = text;
-		failText.GetComponent<Text>().color = color;
+		failText.color = color;
 	}
 	public void WinTextShow(string text, Color color)
 	{
 		winText.gameObject.SetActive(true);
 		winText.text = text;
-		winText.GetComponent<Text>().color = color;
+		winText.color = color;
 	}
 	/// <summary>
 	/// 1 means accelerometer steering, 2 means on-screen wheel, 3 turns both off. Any other value
@@ -698,7 +698,7 @@ public class GControler : MonoBehaviour
 				
 
 		truckChanger[idTruck].GetComponent<TruckManager>().deathWindow.SetActive(false);
-		truckChanger[idTruck].transform.position = new Vector3(truckChanger[idTruck].transform.position.x, truckChanger[idTruck].transform.position.y + 2f, truckChanger[idTruck].transform.position.z); ;
+		truckChanger[idTruck].transform.position = new Vector3(truckChanger[idTruck].transform.position.x, truckChanger[idTruck].transform.position.y + 2f, truckChanger[idTruck].transform.position.z);
 		truckChanger[idTruck].transform.rotation = Quaternion.Euler(new Vector3(0f, (truckChanger[idTruck].transform.eulerAngles.y + 180f), 0f));
 		GameObject[] cars = GameObject.FindGameObjectsWithTag("car");
 		foreach (GameObject car in cars)
