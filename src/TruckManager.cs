@@ -254,19 +254,19 @@ public class TruckManager : MonoBehaviour {
 			textConteiner.countHealth.text = "MAX";
 		}
 
-		if(GameManager.stats.lvlFuel< 8){
-			// The lvlFuel stat prices from the controllability table and is capped at 8, its
+		if(GameManager.stats.lvlFuel< controlabillityPrice.Length){
+			// The lvlFuel stat prices from the controllability table and is capped at its
 			// length.
 			textConteiner.countFuel.text = controlabillityPrice[GameManager.stats.lvlFuel].ToString();
 		}else{
 			textConteiner.countFuel.text = "MAX";
 		}
-		if(GameManager.stats.lvlSpeed< 7){
+		if(GameManager.stats.lvlSpeed< speedPrice.Length){
 			textConteiner.countSpeed.text = speedPrice[GameManager.stats.lvlSpeed].ToString();
 		}else{
 			textConteiner.countSpeed.text = "MAX";
 		}
-		if(GameManager.stats.lvlAcceleration< 5){
+		if(GameManager.stats.lvlAcceleration< powerPrice.Length){
 			textConteiner.countAccel.text = powerPrice[GameManager.stats.lvlAcceleration].ToString();
 		}else{
 			textConteiner.countAccel.text = "MAX";
@@ -433,7 +433,7 @@ public class TruckManager : MonoBehaviour {
 			}
 		}
 		if (i == 2){ 
-			if(GameManager.stats.lvlFuel< 8){
+			if(GameManager.stats.lvlFuel< controlabillityPrice.Length){
 				if(GameManager.money >= controlabillityPrice[GameManager.stats.lvlFuel]){
 			GameManager.money -= controlabillityPrice[GameManager.stats.lvlFuel];
 			GameManager.stats.lvlFuel ++;
@@ -443,7 +443,7 @@ public class TruckManager : MonoBehaviour {
 			}
 		}
 		if (i == 3) {
-			if(GameManager.stats.lvlSpeed< 7){
+			if(GameManager.stats.lvlSpeed< speedPrice.Length){
 				if(GameManager.money >= speedPrice[GameManager.stats.lvlSpeed]){
 			GameManager.money -= speedPrice[GameManager.stats.lvlSpeed];
 			GameManager.stats.lvlSpeed ++;
@@ -455,7 +455,7 @@ public class TruckManager : MonoBehaviour {
 		}
 
 		if (i == 4) {
-			if(GameManager.stats.lvlAcceleration< 5){
+			if(GameManager.stats.lvlAcceleration< powerPrice.Length){
 				if(GameManager.money >= powerPrice[GameManager.stats.lvlAcceleration]){
 			GameManager.money -= powerPrice[GameManager.stats.lvlAcceleration];
 			GameManager.stats.lvlAcceleration ++;
