@@ -30,7 +30,7 @@ public class TruckManager : MonoBehaviour {
 	public TruckInfo truckContainer;
 	public	TextManager textConteiner;
 	public ImageContainer imageConteiner;
-	private float timer = 5; // FINE for faile
+	private float timer = 5; // Garage speeding fine countdown
 	public GameObject[] lights;
 	private int lightId;
 	public GameObject city_1;
@@ -41,7 +41,7 @@ public class TruckManager : MonoBehaviour {
 	private CargoManager carg;
 	private float fineTimer;
 	private bool fineBool;
-	private float penalty = 1;
+	private float cargoPartSaved = 1;
 	public Transform[] misCube; // CUBES
 	private float distToCube;
 	public truckShopManager shop;
@@ -237,8 +237,8 @@ public class TruckManager : MonoBehaviour {
 		textConteiner.missionText.text = "Cargo: " + misManager [id].nameMission;
 		Debug.Log (misManager [id].nameMission);
 		Debug.Log (misManager [id].moneyForMission.ToString());
-		// plus keeps the 50 bonus from the last completed mission with an inner trailer.
-		textConteiner.moneyForMissionText.text = "Money:  " + (misManager[id].moneyForMission + plus).ToString();
+		// trailerBonus keeps the 50 bonus from the last completed mission with an inner trailer.
+		textConteiner.moneyForMissionText.text = "Money:  " + (misManager[id].moneyForMission + trailerBonus).ToString();
 	}
 		void TextControler(){
 		for (int i = 0; i < 3; i++) {
@@ -285,13 +285,13 @@ public class TruckManager : MonoBehaviour {
 		imageConteiner.fuelBar.fillAmount = truckContainer.fuelCurrent /truckContainer.fuelMax;
 		imageConteiner.xpBar.fillAmount = truckContainer.xpCurrent / truckContainer.xpMax;
 	}
-	private int plus;
+	private int trailerBonus;
 	/// <summary>
 	/// Pays each taken mission by cargo price, bonus and distance, scaled by cargo condition, then
 	/// resets fuel, health, trailers and cubes.
 	/// </summary>
 	void MissionComplite(){
-		string p = string.Empty;
+		string report = string.Empty;
 		GBNHZshow.instance.ShowNow();
 		truckContainer.fuelCurrent = truckContainer.fuelMax;
 		truckContainer.currentHealth = truckContainer.maxHealth;
@@ -300,26 +300,26 @@ public class TruckManager : MonoBehaviour {
 				for(int a = 0; a < trailers.Length;a++){
 					if (trailers[a].activeSelf){
 					// The condition of the last active trailer wins if more than one is active.
-					penalty = trailers[a].GetComponent<CargoController>().cargoPartSaved;
+					cargoPartSaved = trailers[a].GetComponent<CargoController>().cargoPartSaved;
 					}
 					if (inTrailer[a].activeInHierarchy){
-					penalty += inTrailer[a].GetComponent<CargoController>().cargoPartSaved;
+					cargoPartSaved += inTrailer[a].GetComponent<CargoController>().cargoPartSaved;
 					// Averages the outer and inner trailer condition, so 1 and 0.6 give a factor
 					// of 0.8.
-					penalty /= 2;
-					plus = 50;
+					cargoPartSaved /= 2;
+					trailerBonus = 50;
 					}
 				}
 
 
 
 				// Distance pays 5 per whole 21 units, so 430 units pays 100; the sum is then
-				// scaled by penalty.
-				GameManager.money += (int)((misManager [i].moneyForMission + plus + (int)(coveredDistance / 21)*5) * penalty);
-				p = "MISSION COMPLETE \nMoney for cargo:  " + (misManager [i].moneyForMission+plus).ToString() +
+				// scaled by cargoPartSaved.
+				GameManager.money += (int)((misManager [i].moneyForMission + trailerBonus + (int)(coveredDistance / 21)*5) * cargoPartSaved);
+				report = "MISSION COMPLETE \nMoney for cargo:  " + (misManager [i].moneyForMission+trailerBonus).ToString() +
 					"\n Money for distance:  " + ((int)(coveredDistance / 21)*5).ToString()
-					+ "\n Penalty:  " + (((1 - penalty)*100).ToString() + "%" +
-					"\n Total:  " + ((int)((misManager [i].moneyForMission + plus + (int)(coveredDistance / 21)*5) * penalty)).ToString()) ;
+					+ "\n Penalty:  " + (((1 - cargoPartSaved)*100).ToString() + "%" +
+					"\n Total:  " + ((int)((misManager [i].moneyForMission + trailerBonus + (int)(coveredDistance / 21)*5) * cargoPartSaved)).ToString()) ;
 				truckContainer.movedCargo ++;
 				TextMission (i);
 				truckContainer.missionTaked = false;
@@ -338,7 +338,7 @@ public class TruckManager : MonoBehaviour {
 		foreach (Transform t in misCube) {
 			t.gameObject.SetActive(false);
 		}
-		GameManager.WinTextShow (p, Color.green);
+		GameManager.WinTextShow (report, Color.green);
 	}
 		public void missionGiver(int mission, int city){
 		misManager[mission].misTaked = true;
