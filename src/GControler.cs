@@ -600,12 +600,12 @@ public class GControler : MonoBehaviour
                 trShop.Price.text = "Price: 0";
 				trShop.buyChangeBtn.text = "SELECT";
 				int fCityRemember = truckChanger[idTruck].GetComponent<TruckManager>().finishCity;
-				int detachMission = idTruck;
+				int previousTruck = idTruck;
 				idTruck = trShop.i;
 				
 				// If the old truck was on a delivery, it is dismissed on all trucks and then given
 				// again to the new truck with the same id and city.
-				if(truckChanger[detachMission].GetComponent<TruckManager>().truckContainer.missionTaked)
+				if(truckChanger[previousTruck].GetComponent<TruckManager>().truckContainer.missionTaked)
 				{
 					//завершить эту принудительно по ид типа выбранной б
 					foreach (GameObject truck in truckChanger)

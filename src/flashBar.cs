@@ -10,7 +10,7 @@ public class flashBar : MonoBehaviour {
 	private float timer;
 	private bool up;
 	private Color startColor;
-	private bool colorOne;
+	private bool flashed;
 	public Color colorFlash;
 	// Use this for initialization
 	void Start () {
@@ -23,7 +23,7 @@ public class flashBar : MonoBehaviour {
 	void Update () {
 		if (needFlash) {
 			// Remembers a flash happened so the colour is restored once, not every frame.
-			colorOne = true;
+			flashed = true;
 			if (up) {
 				timer += Time.deltaTime;
 				thisIm.color = Color.Lerp(startColor,colorFlash,timer/0.6f);
@@ -39,9 +39,9 @@ public class flashBar : MonoBehaviour {
 			}
 				
 		} else {
-			if(colorOne){
+			if(flashed){
 				thisIm.color = startColor;
-				colorOne = false;
+				flashed = false;
 			}
 		}
 	}

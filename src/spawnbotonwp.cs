@@ -29,13 +29,13 @@ public class spawnbotonwp : MonoBehaviour
             // count must stay under maxCountBot.
             if (Vector3.Distance(car.transform.position, wpForCar.position) < maxDistanse && Vector3.Distance(car.transform.position, wpForCar.position) > minDistanse && currentCountBot < maxCountBot)
             {
-                GameObject pref = Instantiate(carPrefs[Random.Range(0, carPrefs.Length)], wpForCar.position, Quaternion.identity) as GameObject;
-                pref.GetComponent<Car>().pustWP = wpForCar;
+                GameObject bot = Instantiate(carPrefs[Random.Range(0, carPrefs.Length)], wpForCar.position, Quaternion.identity) as GameObject;
+                bot.GetComponent<Car>().pustWP = wpForCar;
                 // Needs at least one next waypoint, or indexing fails.
-                pref.GetComponent<Car>().currentWP = wpForCar.GetComponent<WP>().next_wps[0].transform;
-                pref.GetComponent<Car>().spawner = this;
+                bot.GetComponent<Car>().currentWP = wpForCar.GetComponent<WP>().next_wps[0].transform;
+                bot.GetComponent<Car>().spawner = this;
                 // Random integer speed from 15 to 22; the max is excluded.
-                pref.GetComponent<Car>().agent.speed = Random.Range(15, 23);
+                bot.GetComponent<Car>().agent.speed = Random.Range(15, 23);
                 currentCountBot++;
             }
         }
